@@ -80,8 +80,9 @@ namespace JalveVex.Windows.Shortcuts
         public void Remove(Shortcut item)
         {
             // Removes only the first element equal to the item. An item that is not present is
-            // ignored and no exception is thrown.
-            List.Remove(item);
+            // ignored and no exception is thrown, which is why the inner list is used: List.Remove
+            // throws an ArgumentException for an absent item.
+            InnerList.Remove(item);
         }
 
         /// <summary>
