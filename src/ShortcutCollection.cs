@@ -90,7 +90,7 @@ namespace JalveVex.Windows.Shortcuts
         /// </summary>
         public sealed class ShortcutEnumerator : IEnumerator
         {
-            private readonly IEnumerator _i;
+            private readonly IEnumerator _enumerator;
 
             /// <summary>
             /// Wraps the collection's untyped enumerator, so it keeps the base class rules about
@@ -98,29 +98,29 @@ namespace JalveVex.Windows.Shortcuts
             /// </summary>
             internal ShortcutEnumerator(IEnumerable source)
             {
-                _i = source.GetEnumerator();
+                _enumerator = source.GetEnumerator();
             }
 
             public bool MoveNext()
             {
-                return _i.MoveNext();
+                return _enumerator.MoveNext();
             }
 
             public void Reset()
             {
-                _i.Reset();
+                _enumerator.Reset();
             }
 
             object IEnumerator.Current
             {
-                get { return _i.Current; }
+                get { return _enumerator.Current; }
             }
 
             public Shortcut Current
             {
                 // The cast fails with an InvalidCastException if something other than a Shortcut
                 // was stored through the untyped IList interface.
-                get { return (Shortcut) _i.Current; }
+                get { return (Shortcut) _enumerator.Current; }
             }
         }
     }
