@@ -184,8 +184,7 @@ namespace JalveVex.Windows.Shortcuts
             {
                 // Only the key part is tested, so a shortcut that holds modifiers but no key still
                 // counts as empty.
-                var keys = _keys & ~(Keys.Shift | Keys.Control | Keys.Alt);
-                return keys == Keys.None;
+                return (_keys & ~(Keys.Shift | Keys.Control | Keys.Alt)) == Keys.None;
             }
             set
             {
@@ -203,23 +202,22 @@ namespace JalveVex.Windows.Shortcuts
         {
             get
             {
-                var keys = _keys & ~(Keys.Shift | Keys.Control | Keys.Alt);
-                return keys.ToString();
+                return (_keys & ~(Keys.Shift | Keys.Control | Keys.Alt)).ToString();
             }
 
             set
             {
                 // Keeps the current modifier bits and replaces only the key part, so setting Key
                 // never clears Alt, Control or Shift.
-                var keys = _keys & (Keys.Shift | Keys.Control | Keys.Alt);
+                var modifiers = _keys & (Keys.Shift | Keys.Control | Keys.Alt);
                 // An empty string is treated as "None" because Enum.Parse throws on an empty
                 // value. A null value is not handled here.
                 if (value == string.Empty)
                     value = "None";
-                var k = (Keys) Enum.Parse(typeof (Keys), value, true);
+                var key = (Keys) Enum.Parse(typeof (Keys), value, true);
                 // If the parsed text itself names a modifier, such as "Shift", that bit is added
                 // to the ones already kept.
-                _keys = keys | k;
+                _keys = modifiers | key;
             }
         }
 
